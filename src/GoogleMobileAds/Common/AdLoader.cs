@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common
+{
+    /// <summary>
+    /// LoadAd returns nothing. Results arrive only through OnCustomNativeTemplateAdLoaded or
+    /// OnAdFailedToLoad.
+    /// </summary>
+    public interface IAdLoaderClient
+    {
+        event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        event EventHandler<CustomNativeEventArgs> OnCustomNativeTemplateAdLoaded;
+
+        void LoadAd(AdRequest request);
+    }
+
+    /// <summary>
+    /// Assets are read by string key, and GetAvailableAssetNames lists the valid keys.
+    /// </summary>
+    public interface ICustomNativeTemplateClient
+    {
+        string GetTemplateId();
+        byte[] GetImageByteArray(string key);
+        List<string> GetAvailableAssetNames();
+        string GetText(string key);
+        void PerformClick(string assetName);
+        void RecordImpression();
+    }
+}

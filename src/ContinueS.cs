@@ -68,7 +68,7 @@ public class ContinueS : MonoBehaviour
         SoundS.Instance.PlaySfx(5);
         // Stops the countdown so the panel does not close to results while the video plays.
         isReady = false;
-        AdsManager.Instance.ShowRewardedVideo(CallBackVideoAds);
+        AdsManager.instance.ShowRewardedVideo(CallBackVideoAds);
     }
 
     void CallBackVideoAds(bool issuccess)

@@ -43,14 +43,17 @@ public class GlobalVarS : MonoBehaviour
             // Saves the current score without comparing it to the stored best, and uses
             // Instance.modeGame, not the parameter.
             PlayerPrefs.SetInt("scoreHighestEasy",score);
+            scoreHighestEasy = score;
         }
         else if(Instance.modeGame == 1)
         {
             PlayerPrefs.SetInt("scoreHighestNormal", score);
+            scoreHighestNormal = score;
         }
         else
         {
             PlayerPrefs.SetInt("scoreHighestHard", score);
+            scoreHighestHard = score;
         }
     }
 

@@ -14,7 +14,6 @@ namespace UnityEngine
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static Vector2 one => new Vector2(1, 1);
-        public static Vector2 zero => new Vector2(0, 0);
         public static Vector2 operator *(Vector2 v, float f) => new Vector2(v.x * f, v.y * f);
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
     }

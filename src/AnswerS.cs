@@ -199,6 +199,6 @@ public class AnswerS : MonoBehaviour
 
     public string GetAnswerID()
     {
-        return imgITemp.GetComponent<ImgItemS>().GetID();
+        return imgITemp.GetID();
     }
 }

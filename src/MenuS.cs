@@ -35,9 +35,9 @@ public class MenuS : MonoBehaviour
 
     void SetPosModeButton()
     {
-        for (int i = 0; i < rectCont.transform.childCount; i++)
+        for (int i = 0; i < rectCont.childCount; i++)
         {
-            RectTransform rect = rectCont.transform.GetChild(i).GetComponent<RectTransform>();
+            RectTransform rect = rectCont.GetChild(i).GetComponent<RectTransform>();
             rect.anchoredPosition = new Vector2(-400, rect.anchoredPosition.y);
         }
     }
